@@ -76,7 +76,14 @@ namespace ASP
 
         private void Application_Start(object sender, EventArgs e) {}
         private void Application_End(object sender, EventArgs e) {}
-        private void Application_Error(object sender, EventArgs e) {}
+        private void Application_Error(object sender, EventArgs e)
+        {
+            // the error page is sent with the headers cleared, Content-Encoding among them,
+            // so the compression filter must go too
+            HttpApplication app = sender as HttpApplication;
+            if (app.Response.Filter is DeflateStream || app.Response.Filter is GZipStream)
+                app.Response.Filter = null;
+        }
         private void Session_Start(object sender, EventArgs e) {}
         private void Session_End(object sender, EventArgs e) {}
 
