@@ -105,7 +105,7 @@ namespace ASP
                 FormsIdentity formsIdentity = new FormsIdentity(
                     new FormsAuthenticationTicket(1, userName, DateTime.Now,
                     DateTime.Now.AddMinutes(60), true, 
-                    HttpContext.Current.User.Identity.Name.ToString(),FormsAuthentication.FormsCookiePath));
+                    HttpContext.Current.User.Identity.Name,FormsAuthentication.FormsCookiePath));
                 roles[0] = userRoles;
                 // Replacing the principal means that later code sees the name without its prefix,
                 // and IsInRole tests against that prefix.
